@@ -68,7 +68,7 @@ public class store_selection : MonoBehaviour {
 		total_coins = PlayerPrefs.GetInt("total_coins");
 		
 		//get no of items and price
-		purchase_meta tt1 = obj_clicked.GetComponent<purchase_meta>() as purchase_meta;
+		purchase_meta tt1 = obj_clicked.GetComponent<purchase_meta>();
 		int no_of_items = tt1.number_of_items;
 		int item_price = tt1.price;
 
@@ -102,7 +102,7 @@ public class store_selection : MonoBehaviour {
 		total_coins = PlayerPrefs.GetInt("total_coins");
 		
 		//get no of items and price
-		purchase_meta tt1 = obj_clicked.GetComponent<purchase_meta>() as purchase_meta;
+		purchase_meta tt1 = obj_clicked.GetComponent<purchase_meta>();
 		int no_of_items = tt1.number_of_items;
 		int item_price = tt1.price;
 		
@@ -132,7 +132,7 @@ public class store_selection : MonoBehaviour {
 		total_coins = PlayerPrefs.GetInt("total_coins");
 		
 		//get no of items and price
-		purchase_meta tt1 = obj_clicked.GetComponent<purchase_meta>() as purchase_meta;
+		purchase_meta tt1 = obj_clicked.GetComponent<purchase_meta>();
 		int no_of_items = tt1.number_of_items;
 		int item_price = tt1.price;
 		
