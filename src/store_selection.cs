@@ -68,9 +68,9 @@ public class store_selection : MonoBehaviour {
 		total_coins = PlayerPrefs.GetInt("total_coins");
 		
 		//get no of items and price
-		purchase_meta tt1 = obj_clicked.GetComponent<purchase_meta>();
-		int no_of_items = tt1.number_of_items;
-		int item_price = tt1.price;
+		purchase_meta meta = obj_clicked.GetComponent<purchase_meta>();
+		int no_of_items = meta.number_of_items;
+		int item_price = meta.price;
 
 		
 		if(total_coins >= item_price){
@@ -102,9 +102,9 @@ public class store_selection : MonoBehaviour {
 		total_coins = PlayerPrefs.GetInt("total_coins");
 		
 		//get no of items and price
-		purchase_meta tt1 = obj_clicked.GetComponent<purchase_meta>();
-		int no_of_items = tt1.number_of_items;
-		int item_price = tt1.price;
+		purchase_meta meta = obj_clicked.GetComponent<purchase_meta>();
+		int no_of_items = meta.number_of_items;
+		int item_price = meta.price;
 		
 		
 		if(total_coins >= item_price){
@@ -132,9 +132,9 @@ public class store_selection : MonoBehaviour {
 		total_coins = PlayerPrefs.GetInt("total_coins");
 		
 		//get no of items and price
-		purchase_meta tt1 = obj_clicked.GetComponent<purchase_meta>();
-		int no_of_items = tt1.number_of_items;
-		int item_price = tt1.price;
+		purchase_meta meta = obj_clicked.GetComponent<purchase_meta>();
+		int no_of_items = meta.number_of_items;
+		int item_price = meta.price;
 		
 		
 		if(total_coins >= item_price){
